@@ -47,7 +47,8 @@ namespace TalbeRel.Controls
             // The adorner layer goes on drawing an adorner whose element is hidden, so it follows the box.
             textBox.IsVisibleChanged -= OnTextBoxVisibleChanged;
             textBox.IsVisibleChanged += OnTextBoxVisibleChanged;
-            UpdatePlaceholder(textBox);
+            // Only a new placeholder text needs a new drawing; text typed in the box needs none.
+            UpdatePlaceholder(textBox)?.InvalidateVisual();
         }
 
         private static void OnTextBoxChanged(object sender, EventArgs e)
@@ -60,7 +61,7 @@ namespace TalbeRel.Controls
             UpdatePlaceholder((TextBox)sender);
         }
 
-        private static void UpdatePlaceholder(TextBox textBox)
+        private static PlaceholderAdorner UpdatePlaceholder(TextBox textBox)
         {
             var adorner = (PlaceholderAdorner)textBox.GetValue(PlaceholderAdornerProperty);
             if (adorner == null)
@@ -69,7 +70,7 @@ namespace TalbeRel.Controls
                 var layer = AdornerLayer.GetAdornerLayer(textBox);
                 if (layer == null)
                 {
-                    return;
+                    return null;
                 }
                 adorner = new PlaceholderAdorner(textBox);
                 layer.Add(adorner);
@@ -79,7 +80,7 @@ namespace TalbeRel.Controls
             var show = textBox.IsVisible && string.IsNullOrEmpty(textBox.Text)
                 && !string.IsNullOrEmpty(GetPlaceholder(textBox));
             adorner.Visibility = show ? Visibility.Visible : Visibility.Collapsed;
-            adorner.InvalidateVisual();
+            return adorner;
         }
 
         /// <summary>
